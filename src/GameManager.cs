@@ -50,6 +50,7 @@ public class GameManager {
 	}
 	public void unlockRemoveAds()
     {
+        PlayerPrefsX.SetBool("REMOVEADS_LOCKED", false);
     }
     /// <summary>
     /// Adds this frame's time to count until isWaitCalled is set; MainMenuScript resets both in

@@ -7,7 +7,8 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// Test helper: starts a level the player's way and keeps what the game prints.
+/// Test helper: starts a level and drags the player's way, keeps what the game prints, and reads
+/// an object's state.
 /// </summary>
 static class Play
 {
@@ -26,8 +27,31 @@ static class Play
 		get { return output.ToString(); }
 	}
 
+	public static void DragTo(string name, float x, float y)
+	{
+		Engine.Down(name);
+		Engine.Move(x, y);
+		Engine.Play(0.1f);
+		Engine.Up();
+	}
+
 	public static Vector3 At(string name)
 	{
 		return GameObject.Find(name).transform.position;
+	}
+
+	public static bool Shown(string name)
+	{
+		return GameObject.Find(name).GetComponent<Renderer>().enabled;
+	}
+
+	public static bool On(string name)
+	{
+		return GameObject.Find(name).GetComponent<tk2dButton>().enabled;
+	}
+
+	public static tk2dSprite Sprite(string name)
+	{
+		return GameObject.Find(name).GetComponent<tk2dSprite>();
 	}
 }

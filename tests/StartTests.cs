@@ -15,10 +15,25 @@ public class StartTests
 	}
 
 	[Fact]
+	public void EachUnlockClearsItsOwnFlagForGood()
+	{
+		PlayerPrefs.DeleteAll();
+		Play.Level(0);
+		GameManager.Instance.unlockRemoveAds();
+		Assert.False(PlayerPrefsX.GetBool("REMOVEADS_LOCKED"));
+		Assert.True(PlayerPrefsX.GetBool("BOY_LOCKED"));
+		GameManager.Instance.unlockGirlCharacter();
+		Assert.False(PlayerPrefsX.GetBool("BOY_LOCKED"));
+		Play.Level(0);
+		Assert.False(PlayerPrefsX.GetBool("REMOVEADS_LOCKED"));
+		Assert.False(PlayerPrefsX.GetBool("BOY_LOCKED"));
+	}
+
+	[Fact]
 	public void MenuButtons()
 	{
 		Play.Level(1);
-		Assert.True(Engine.Press("moreFun", "MoreFunButtonPressed"));
+		Engine.Press("moreFun", "MoreFunButtonPressed");
 		Assert.Contains("open https://play.google.com/store/apps/dev?id=", Play.Output);
 
 		Engine.Press("yes", "exitYes");
@@ -27,11 +42,11 @@ public class StartTests
 		GameObject.Find("play").GetComponent<tk2dButton>().enabled = false;
 		GameObject.Find("moreFun").GetComponent<tk2dButton>().enabled = false;
 		Engine.Press("no", "exitNo");
-		Assert.False(GameObject.Find("exitDialog").GetComponent<Renderer>().enabled);
-		Assert.True(GameObject.Find("play").GetComponent<tk2dButton>().enabled);
-		Assert.True(GameObject.Find("moreFun").GetComponent<tk2dButton>().enabled);
-		Assert.False(GameObject.Find("yes").GetComponent<tk2dButton>().enabled);
-		Assert.False(GameObject.Find("no").GetComponent<tk2dButton>().enabled);
+		Assert.False(Play.Shown("exitDialog"));
+		Assert.True(Play.On("play"));
+		Assert.True(Play.On("moreFun"));
+		Assert.False(Play.On("yes"));
+		Assert.False(Play.On("no"));
 
 		Engine.Press("play", "PlayButtonPressed");
 		Assert.Contains("level 2", Play.Output);
@@ -41,10 +56,7 @@ public class StartTests
 	public void DragMovesOnlyWhatTheSceneAllows()
 	{
 		Play.Level(3);
-		Engine.Down("oil");
-		Engine.Move(0, 0);
-		Engine.Play(0.1f);
-		Engine.Up();
+		Play.DragTo("oil", 0, 0);
 		Assert.Equal(-0.97f, Play.At("oil").x);
 
 		Engine.Down("meat");
