@@ -23,6 +23,7 @@ public class MainMenuScript : MonoBehaviour
 		GameObject.Find ("play").GetComponent<tk2dButton> ().enabled = true;
 		adsManager.Instance.intializeAllAds ();
         adsManager.Instance.visibleAdmob();
+        StartCoroutine(ShowRateUsDialog());
     }
 
 	public IEnumerator ShowRateUsDialog ()
