@@ -37,6 +37,7 @@ public class FSCMainScript : MonoBehaviour
         GameManager.Instance.AttachItweenPunch("facebook");
         GameManager.Instance.AttachItweenPunch("replay");
         GameManager.Instance.AttachItweenPunch("home");
+        BtnHome = GameObject.Find("home");
         GameManager.Instance.AttachItweenPunch("capture");
 
         // Raises the particle renderer to sorting order 6 so it draws above the food sprites.
@@ -89,9 +90,14 @@ public class FSCMainScript : MonoBehaviour
 
     }
 	
-	// Update is called once per frame
+	// Update is called once per frame; the finger eats where it touches
 	void Update ()
     {
+		if (Input.GetMouseButton(0))
+		{
+			Vector3 point = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+			AddMask(point.x, point.y);
+		}
 	}
 
 	/// <summary>
