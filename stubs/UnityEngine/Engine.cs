@@ -13,7 +13,7 @@ namespace UnityEngine
 {
 	public static class Engine
 	{
-		public const float FrameTime = 1f / 60;
+		internal const float FrameTime = 1f / 60;
 
 		class Routine
 		{
@@ -165,7 +165,16 @@ namespace UnityEngine
 		{
 			if (!routines.Contains(routine))
 				return;
-			if (!Alive(routine.owner) || !routine.body.MoveNext())
+			bool more = false;
+			try
+			{
+				more = Alive(routine.owner) && routine.body.MoveNext();
+			}
+			catch (Exception e)
+			{
+				Debug.Log(e);
+			}
+			if (!more)
 			{
 				routines.Remove(routine);
 				return;
@@ -176,7 +185,8 @@ namespace UnityEngine
 
 		/// <summary>
 		/// Calls the named method on the script whatever its access, with n when it takes a number;
-		/// one that returns IEnumerator is started as a coroutine.
+		/// one that returns IEnumerator is started as a coroutine. As in Unity, a script's exception
+		/// goes to the log and the frame goes on.
 		/// </summary>
 		static bool Call(MonoBehaviour script, string message, int n = 0)
 		{
@@ -184,8 +194,15 @@ namespace UnityEngine
 			if (method == null)
 				return false;
 			object[] args = method.GetParameters().Length == 0 ? null : new object[] { n };
-			if (method.Invoke(script, BindingFlags.DoNotWrapExceptions, null, args, null) is IEnumerator routine)
-				script.StartCoroutine(routine);
+			try
+			{
+				if (method.Invoke(script, BindingFlags.DoNotWrapExceptions, null, args, null) is IEnumerator routine)
+					script.StartCoroutine(routine);
+			}
+			catch (Exception e)
+			{
+				Debug.Log(e);
+			}
 			return true;
 		}
 
