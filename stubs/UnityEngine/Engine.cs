@@ -163,8 +163,6 @@ namespace UnityEngine
 
 		static void Step(Routine routine)
 		{
-			if (!routines.Contains(routine))
-				return;
 			bool more = false;
 			try
 			{
