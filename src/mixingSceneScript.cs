@@ -9,6 +9,7 @@ using System.Collections;
 public class mixingSceneScript : MonoBehaviour {
 
 	bool isloadLevelCalled;
+	bool isSpoonUnlocked;
 
 	Vector2 bottle2Pos;
 	Vector2 bottle4Pos;
@@ -147,10 +148,8 @@ public class mixingSceneScript : MonoBehaviour {
 		}
 		
 
-		// The spoon unlocks only when every bottle in the recipe is past 90% of its animation.
-		// This runs every frame after that point, so PunchScale is started again each frame while
-		// the condition holds.
-		if(GameManager.Instance.selected == 0)
+		// The spoon unlocks once, when every bottle in the recipe is past 90% of its animation.
+		if(GameManager.Instance.selected == 0 && !isSpoonUnlocked)
 		{
 			if(GameObject.Find("bottle2").GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).normalizedTime > 0.9f)
 			{							
@@ -160,11 +159,12 @@ public class mixingSceneScript : MonoBehaviour {
 					{
 						iTween.PunchScale(GameObject.Find("spoon"),iTween.Hash("x",0.3,"y",0.3,"time",1,"easetype",iTween.EaseType.easeInBack,"loopType",iTween.LoopType.loop));
 						GameObject.Find("spoon").GetComponent<tk2dButton>().enabled=true;			
+						isSpoonUnlocked=true;
 					}
 				}
 			}
 		}
-		else if(GameManager.Instance.selected == 1)
+		else if(GameManager.Instance.selected == 1 && !isSpoonUnlocked)
 		{
 			if(GameObject.Find("bottle2").GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).normalizedTime > 0.9f)
 			{							
@@ -176,6 +176,7 @@ public class mixingSceneScript : MonoBehaviour {
 						{							
 							iTween.PunchScale(GameObject.Find("spoon"),iTween.Hash("x",0.3,"y",0.3,"time",1,"easetype",iTween.EaseType.easeInBack,"loopType",iTween.LoopType.loop));
 							GameObject.Find("spoon").GetComponent<tk2dButton>().enabled=true;			
+							isSpoonUnlocked=true;
 						}
 					}
 				}

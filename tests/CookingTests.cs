@@ -133,18 +133,21 @@ public class CookingTests
 		Assert.Equal(new[] { "bowl3", "glass4", "fork1" }, new[] { "bowl", "glass", "fork" }.Select(o => Play.Sprite(o).spriteName));
 	}
 
-	[Fact]
-	public void MixingPoursTheRecipeThenTheSpoonStirs()
+	[Theory]
+	[InlineData(0, "bottle1", "bottle2 bottle4 bottle5")]
+	[InlineData(1, "bottle5", "bottle1 bottle2 bottle3 bottle4")]
+	public void MixingPoursTheRecipeThenTheSpoonStirs(int recipe, string other, string bottles)
 	{
-		GameManager.Instance.selected = 0;
+		GameManager.Instance.selected = recipe;
 		GameManager.Instance.isMiniGameFinised = false;
 		Play.Level(8);
 		Engine.Press("spoon", "SpoonPressed");
 		Assert.Contains("spoon is off", Play.Output);
-		Play.DragTo("bottle1", 0, -2);
-		Assert.Equal(2.001719f, Play.At("bottle1").x);
+		float x = Play.At(other).x;
+		Play.DragTo(other, 0, -2);
+		Assert.Equal(x, Play.At(other).x);
 
-		foreach (string bottle in new[] { "bottle2", "bottle4", "bottle5" })
+		foreach (string bottle in bottles.Split(' '))
 		{
 			Play.DragTo(bottle, 0, -2);
 			Assert.Equal(-2f, Play.At(bottle).y);
@@ -155,7 +158,9 @@ public class CookingTests
 		Assert.True(Play.On("spoon"));
 
 		Engine.Press("spoon", "SpoonPressed");
-		Engine.Play(10.5f);
+		Engine.Play(0.1f);
+		Assert.False(Play.On("spoon"));
+		Engine.Play(10.4f);
 		Assert.False(GameManager.Instance.isMiniGameFinised);
 		Engine.Play(0.6f);
 		Assert.True(GameManager.Instance.isMiniGameFinised);
