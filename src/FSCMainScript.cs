@@ -34,6 +34,7 @@ public class FSCMainScript : MonoBehaviour
 	// Use this for initialization
 	void Start ()
     {
+        instance = this;
         GameManager.Instance.AttachItweenPunch("facebook");
         GameManager.Instance.AttachItweenPunch("replay");
         GameManager.Instance.AttachItweenPunch("home");
