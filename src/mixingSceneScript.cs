@@ -219,8 +219,8 @@ public class mixingSceneScript : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Likely called by the spoon's tk2dButton, since nothing here calls it. The button is disabled
-	/// first so a second tap cannot start a parallel sequence.
+	/// The spoon's tk2dButton message. The button is disabled first so a second tap cannot start a
+	/// parallel sequence.
 	/// </summary>
 	IEnumerator SpoonPressed()
 	{

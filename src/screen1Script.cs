@@ -266,7 +266,7 @@ public class screen1Script : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Probably invoked as a button message. Plays the button sound and returns to scene 1.
+	/// The back button's message: plays the button sound and returns to scene 1.
 	/// </summary>
 	void BackButtonPressed()
 	{
